@@ -73,13 +73,13 @@ public class ChunkGenerator : MonoBehaviour {
 		GameLevelManager.instance.chunkCountLevel ++;
 		// Enemies appear only from the fifth chunk onward.
 		if (GameLevelManager.instance.chunkCountLevel > 4) {
-			// The enemy field is overwritten with the new clone, so the next spawn copies that
-			// clone, and enemyLevel keeps rising by one per spawn.
-			enemy = Instantiate (enemy, _newChunk.GetComponent<Chunk>().enemyPlaceHolder.transform.position, Quaternion.identity) as Enemy;
-			enemy.gameObject.tag = "Enemy";
-			enemy.transform.parent = MovableWorld.instance.otherObjects.transform;
-			enemy.rigidbody2D.isKinematic = false;
-			enemy.enemyLevel ++;
+			// Each spawn is a clone of the prefab, one level above the spawn before it: every chunk
+			// from the fifth holds one.
+			Enemy _newEnemy = Instantiate (enemy, _newChunk.GetComponent<Chunk>().enemyPlaceHolder.transform.position, Quaternion.identity) as Enemy;
+			_newEnemy.gameObject.tag = "Enemy";
+			_newEnemy.transform.parent = MovableWorld.instance.otherObjects.transform;
+			_newEnemy.rigidbody2D.isKinematic = false;
+			_newEnemy.enemyLevel += GameLevelManager.instance.chunkCountLevel - 4;
 		}
 		// The delay gives the player time to leave the old chunk before it is removed.
 		Invoke ("DelOld", 3f);

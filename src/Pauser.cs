@@ -10,7 +10,7 @@ public class Pauser : MonoBehaviour {
 	public GameObject AD;
 	/// <summary>
 	/// This is static so enemies can count kills without a reference to the controller, and it
-	/// survives scene reloads until Reload clears it.
+	/// survives scene reloads until Reload or GoHome clears it.
 	/// </summary>
 	public static int EnemiesDead;
 	public int EnemiesDeads;
@@ -75,8 +75,6 @@ public class Pauser : MonoBehaviour {
 	{
 		if(paused)
 		{
-			// GoHome does not clear the kill count, so kills carry over into the next run started
-			// from the menu.
 			EnemiesDead = 0;
 			paused = false;
 			Time.timeScale = 1;
@@ -89,6 +87,7 @@ public class Pauser : MonoBehaviour {
 	{
 		if(paused)
 		{
+			EnemiesDead = 0;
 			paused = false;
 			Time.timeScale = 1;
 			
