@@ -15,7 +15,8 @@ static class Game {
 	public static void Start(string scene, params (string key, int value)[] prefs)
 	{
 		Scenes.Register();
-		PlayerPrefs.DeleteAll();
+		foreach (string key in new[] { "Gold", "Uranium", "BestRun", "Shotgunlvl", "Bomblvl", "Lifelvl" })
+			PlayerPrefs.SetInt(key, 0);
 		foreach (var (key, value) in prefs)
 			PlayerPrefs.SetInt(key, value);
 		Pauser.EnemiesDead = 0;

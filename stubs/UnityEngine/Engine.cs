@@ -153,12 +153,6 @@ namespace UnityEngine {
 			Values[key] = value;
 			File.WriteAllLines(file, Values.Select(pair => pair.Key + "=" + pair.Value));
 		}
-
-		public static void DeleteAll()
-		{
-			Values.Clear();
-			File.Delete(file);
-		}
 	}
 
 	public static class Debug {
