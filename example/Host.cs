@@ -76,12 +76,12 @@ public static class Host {
 		if (!t.gameObject.activeSelf)
 			return;
 		string line = indent + t.name + " " + t.position;
-		if (t.GetComponent<Text>() != null)
-			line += " \"" + t.GetComponent<Text>().text + "\"";
-		if (t.GetComponent<Image>() != null)
-			line += " fill " + t.GetComponent<Image>().fillAmount.ToString("0.00", CultureInfo.InvariantCulture);
-		if (t.GetComponent<Button>() != null)
-			line += t.GetComponent<Button>().interactable ? " [button]" : " [button, off]";
+		if (t.GetComponent<Text>() is Text text)
+			line += " \"" + text.text + "\"";
+		if (t.GetComponent<Image>() is Image image)
+			line += " fill " + image.fillAmount.ToString("0.00", CultureInfo.InvariantCulture);
+		if (t.GetComponent<Button>() is Button button)
+			line += button.interactable ? " [button]" : " [button, off]";
 		Console.WriteLine(line);
 		for (int i = 0; i < t.childCount; i++)
 			Show(t.GetChild(i), indent + "  ");
