@@ -127,7 +127,6 @@ public static class Scenes {
 		Bullet bullet = Body<Bullet>("Bullet", prefabs);
 		bullet.rigidbody2D.gravityScale = 0;
 		Grenade grenade = Body<Grenade>("Grenade", prefabs);
-		grenade.gameObject.AddComponent<AudioSource>();
 		grenade.Bombs = Clip("Bombs");
 		grenade.explosion = Make<Explosion>("Explosion", prefabs).gameObject;
 		GameObject particleGold = Make<destroyParticle>("GoldParticle", prefabs).gameObject;

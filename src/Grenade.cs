@@ -16,7 +16,8 @@ public class Grenade : MonoBehaviour {
 		
 	}
 	public void Boom(){
-		audio.PlayOneShot (Bombs);
+		// The grenade is destroyed below, so the sound plays on an object of its own.
+		AudioSource.PlayClipAtPoint (Bombs, transform.position);
 		GameObject inst = Instantiate (explosion, transform.position, Quaternion.identity) as GameObject;
 		inst.transform.parent = MovableWorld.instance.otherObjects.transform;
 		DestroyGrenade ();	

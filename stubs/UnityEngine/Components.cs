@@ -54,6 +54,14 @@ namespace UnityEngine {
 		{
 			Console.WriteLine("[sound] " + clip.name);
 		}
+
+		/// <summary>
+		/// The engine plays the clip on an object of its own, which outlives the caller.
+		/// </summary>
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+		{
+			Console.WriteLine("[sound] " + clip.name);
+		}
 	}
 
 	public class Renderer : Component {
